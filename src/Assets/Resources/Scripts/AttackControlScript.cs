@@ -62,7 +62,7 @@ public class AttackControlScript : MonoBehaviour
                 attacking = true;
                 ch.ChangeEnergy(-1);
                 anim.SetTrigger("stun");
-                RaycastHit2D r = Physics2D.Raycast(rayOrigin.transform.position, transform.right, stunRange);
+                RaycastHit2D r = Physics2D.Raycast(rayOrigin.transform.position, transform.right * transform.localScale.x, stunRange);
                 if (r.collider != null && r.collider.tag == "Enemy")
                 {
                     r.collider.GetComponent<Enemy>().Stun();
