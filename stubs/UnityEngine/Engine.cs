@@ -19,7 +19,7 @@ namespace UnityEngine
         /** Replaces every object of the scene by those the named scene's builder makes. */
         public static void Load(string name)
         {
-            objects = new List<GameObject>();
+            objects.Clear();
             routines.Clear();
             scene = name;
             next = null;

@@ -129,7 +129,12 @@ namespace UnityEngine
             get { return parent == null ? localPosition : parent.position + Vector3.Scale(parent.lossyScale, localPosition); }
             set
             {
-                Vector3 d = parent == null ? value : value - parent.position, s = parent == null ? new Vector3(1, 1, 1) : parent.lossyScale;
+                if (parent == null)
+                {
+                    localPosition = value;
+                    return;
+                }
+                Vector3 d = value - parent.position, s = parent.lossyScale;
                 localPosition = new Vector3(d.x / s.x, d.y / s.y, d.z / s.z);
             }
         }
@@ -164,7 +169,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
         public Type type;
