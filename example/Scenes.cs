@@ -79,7 +79,7 @@ public static class Scenes
         health.lastSegment.SetActive(false);
         EnergyBarController energy = Make("EnergyBar", 0, 0, hud).AddComponent<EnergyBarController>();
         energy.energySegments = Segments("Energy", 9, energy.gameObject);
-        energy.UpdateEnergy(9);
+        energy.UpdateEnergy(9); // the bar starts full: only Energy9 shown
         PauseMenuManager pause = Make("PauseManager").AddComponent<PauseMenuManager>();
         pause.pauseMenu = Make("PauseMenu");
         pause.regularUI = hud;
