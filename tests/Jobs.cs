@@ -111,6 +111,7 @@ public class Jobs
         Assert.False(Play.Shown("Enemy1"));
         Play.Wait(0.2f);
         Assert.True(Play.Shown("Melee"));
+        Engine.Frame(0, "Melee"); // no new melee while the last one cools down
         Play.Wait(0.2f);
         Assert.False(Play.Shown("Melee"));
     }
@@ -120,6 +121,8 @@ public class Jobs
     {
         Play.Load("Tutorial");
         Engine.Frame(0, "Stun");
+        Engine.Frame(0);
+        Engine.Frame(0, "Stun"); // no new stun while the last one cools down
         Assert.Equal(8, Play.Health.GetEnergy());
         Engine.Frame(0, "Dash");
         Play.Touch("Player", "Slime");

@@ -75,7 +75,7 @@ public class AttackControlScript : MonoBehaviour
         if (meleeCooldown > 0)
         {
             meleeCooldown -= Time.deltaTime;
-        } else
+        } else if (stunCooldown <= 0)
         {
             attacking = false;
             meleeObject.SetActive(attacking);
@@ -84,7 +84,7 @@ public class AttackControlScript : MonoBehaviour
         if(stunCooldown > 0)
         {
             stunCooldown -= Time.deltaTime;
-        } else
+        } else if (meleeCooldown <= 0)
         {
             attacking = false;
         }

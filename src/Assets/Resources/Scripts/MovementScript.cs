@@ -37,6 +37,8 @@ public class MovementScript : MonoBehaviour
 
     public bool canDash = true, isFacingRight = true;
 
+    bool dashPressed, stepped; // a Dash press that no physics step has seen yet; whether this frame has had a step
+
     // Start is called before the first frame update
     void Start()
     {
@@ -79,7 +81,7 @@ public class MovementScript : MonoBehaviour
             }
 
             // dashing sections
-            if (Input.GetButtonDown("Dash") && canDash)
+            if ((Input.GetButtonDown("Dash") || dashPressed) && canDash)
             {
                 if (ch.GetEnergy() > 0) // if you have the energy, dash
                 {
@@ -115,6 +117,15 @@ public class MovementScript : MonoBehaviour
                 knockingBack = false;
             }
         }
+        dashPressed = false;
+        stepped = true;
+    }
+
+    // Update is called once per frame. A Dash press on a frame with no physics step waits for the next step.
+    void Update()
+    {
+        dashPressed = dashPressed || Input.GetButtonDown("Dash") && !stepped && !pmm.GetPaused();
+        stepped = false;
     }
 
 
