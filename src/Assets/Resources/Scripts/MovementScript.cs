@@ -154,7 +154,7 @@ public class MovementScript : MonoBehaviour
      */
     void OnCollisionEnter2D(Collision2D c)
     {
-        if (c.collider.GetComponent<Collider2D>().tag == "Enemy")
+        if (c.collider.tag == "Enemy")
         {
             Enemy e = c.collider.GetComponent<Enemy>();
             if(isDashing && e.isStunned())
@@ -166,7 +166,7 @@ public class MovementScript : MonoBehaviour
                 ch.ChangeHealth(-1);
                 KnockBack(e.transform.position);
             }
-        } else if (c.collider.GetComponent<Collider2D>().tag == "Spike")
+        } else if (c.collider.tag == "Spike")
         {
             ch.ChangeHealth(-1);
             ch.FillEnergy();
