@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/** One test a job of shared/JOBS.md, with the rules it rests on, through the example's scenes. */
+/** One test a job of the game, with the rules it rests on, through the example's scenes. */
 public class Jobs
 {
     [Fact]
